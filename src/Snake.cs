@@ -95,15 +95,15 @@ public class Snake : MonoBehaviour
 		{
 			xCounter = -7;
 		} else if (xCounter < -7) {
-			xCounter = 8;
+			xCounter = 7;
 		} else if (yCounter > 7){
 			yCounter = -7;
 		} else if (yCounter < -7) {
-			yCounter = 8;
+			yCounter = 7;
 		} else if (zCounter > 7){
 			zCounter = -7;
 		} else if (zCounter < -7) {
-			zCounter = 8;
+			zCounter = 7;
 		}
 		
 		

@@ -32,6 +32,15 @@ public class Tests
 	}
 
 	[Fact]
+	public void SnakeComesBackOnTheOtherSide()
+	{
+		StartSnake();
+		for (int i = 0; i < 9; i++)
+			Scene.Frame(0.6f, "right");
+		Assert.Equal(new Vector3(7, 0, 0), Body.Last());
+	}
+
+	[Fact]
 	public void SnakeEatsAndGrows()
 	{
 		AudioSource audio = StartSnake();
