@@ -28,7 +28,10 @@ public class SphereDetection : MonoBehaviour
 		{
 			print(allInRange[i].gameObject.name);
 			// This replaces any existing velocity with 1 unit per second straight up.
-			allInRange[i].gameObject.transform.rigidbody.velocity = new Vector3(0,1,0);
+			if (allInRange[i].rigidbody != null)
+			{
+				allInRange[i].gameObject.transform.rigidbody.velocity = new Vector3(0,1,0);
+			}
 		}
 	}
 }

@@ -80,6 +80,7 @@ public class Tests
 	public void SphereDetectionLiftsWhatIsWithinTwoUnits()
 	{
 		new GameObject("Sphere").AddComponent<SphereDetection>();
+		GameObject.CreatePrimitive(PrimitiveType.Cube);
 		Rigidbody near = Cube(1.5f, 0, Vector3.Zero), far = Cube(2.5f, 0, Vector3.Zero);
 		Scene.Frame(0.1f, null);
 		Assert.Equal(Vector3.UnitY, near.velocity);
